@@ -120,26 +120,27 @@ public class GameplayTests {
 	public void GateOpensOnlyForTheCarHoldingAGateKey () {
 		StartRound (1);
 		GameObject gate = GameObject.Find ("Gates").transform.GetChild (0).GetChild (0).gameObject;
-		OpnDoorAnim doors = gate.GetComponent<OpnDoorAnim> ();
-		Vector3 start = doors.d1.transform.position;
+		// The copied gate's own halves, not the prefab's.
+		Transform d1 = gate.transform.Find ("d1"), d2 = gate.transform.Find ("d2");
+		Vector3 start = d1.position;
 		GameObject car = GameObject.Find ("Colli_");
 
 		gate.SendMessage ("OnTriggerEnter", car.GetComponent<BoxCollider> ());
 		CarController.hasKeyToOpenDoor = true;
 		gate.SendMessage ("OnTriggerEnter", new GameObject ("Wall").AddComponent<BoxCollider> ());
 		gate.SendMessage ("LateUpdate");
-		AssertNear (start, doors.d1.transform.position);
+		AssertNear (start, d1.position);
 		Assert.True (CarController.hasKeyToOpenDoor);
 
 		gate.SendMessage ("OnTriggerEnter", car.GetComponent<BoxCollider> ());
 		Assert.False (CarController.hasKeyToOpenDoor);
 		for (int frame = 1; frame <= 25; frame++) {
 			gate.SendMessage ("LateUpdate");
-			Assert.Equal (start.x - 0.2f * frame, doors.d1.transform.position.x, 3);
+			Assert.Equal (start.x - 0.2f * frame, d1.position.x, 3);
 		}
 		gate.SendMessage ("LateUpdate");
-		AssertNear (new Vector3 (start.x - 5, start.y, start.z), doors.d1.transform.position);
-		AssertNear (new Vector3 (start.x + 5, start.y, start.z), doors.d2.transform.position);
+		AssertNear (new Vector3 (start.x - 5, start.y, start.z), d1.position);
+		AssertNear (new Vector3 (start.x + 5, start.y, start.z), d2.position);
 	}
 
 	[Fact]
