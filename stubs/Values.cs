@@ -84,8 +84,12 @@ namespace UnityEngine {
 		}
 
 		static float Degrees (double radians) {
-			double degrees = radians * 180 / System.Math.PI % 360;
-			return (float)(degrees < 0 ? degrees + 360 : degrees);
+			float degrees = (float)(radians * 180 / System.Math.PI % 360);
+			if (degrees < 0) {
+				degrees += 360;
+			}
+			// A tiny negative angle rounds up to 360, and + 0 turns -0 into 0.
+			return degrees >= 360 ? 0 : degrees + 0f;
 		}
 
 		public static Quaternion operator * (Quaternion a, Quaternion b) {
