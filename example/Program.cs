@@ -118,7 +118,7 @@ public static class Program {
 		for (int frame = 0; frame < 30; frame++) {
 			Vector3 before = doors.d1.transform.position;
 			gate.SendMessage ("LateUpdate");
-			if (doors.d1.transform.position.ToString () != before.ToString ()) {
+			if (!doors.d1.transform.position.Equals (before)) {
 				moved++;
 			}
 		}
