@@ -101,7 +101,7 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T> () where T : Component {
-			return transform as T ?? components.OfType<T> ().FirstOrDefault ();
+			return components.OfType<T> ().FirstOrDefault ();
 		}
 
 		public T AddComponent<T> () where T : Component, new() {
