@@ -18,9 +18,10 @@ public static class Program {
 
 		// An unknown level is not caught: Start ends in its exception.
 		loader.gameObject.SendMessage ("Start");
-		GameObject.Find ("MiniMap").SendMessage ("Start");
+		GameObject minimap = GameObject.Find ("MiniMap");
+		minimap.SendMessage ("Start");
 		PrintRound ();
-		Rect viewport = GameObject.Find ("MiniMap").GetComponent<Camera> ().rect;
+		Rect viewport = minimap.GetComponent<Camera> ().rect;
 		System.Console.WriteLine ($"Minimap viewport on {screen [0]}x{screen [1]}: x {viewport.x:F3}, y {viewport.y:F3}, width {viewport.width:F3}, height {viewport.height:F3}");
 
 		GameObject car = GameObject.Find ("Colli_");
