@@ -36,19 +36,21 @@ public class GameplayTests {
 		GameOver.isGameOver = GameOver.isLevelFinish = true;
 		CarController.hasKeyToOpenDoor = CarController.hasKeyToOpenFinishDoor = true;
 		GameObject vehicle = GameObject.Find ("Vehicl");
-		vehicle.GetComponent<Rigidbody> ().velocity = vehicle.GetComponent<Rigidbody> ().angularVelocity = new Vector3 (1, 2, 3);
+		Rigidbody body = vehicle.GetComponent<Rigidbody> ();
+		Transform colli = vehicle.transform.Find ("Colli_");
+		body.velocity = body.angularVelocity = new Vector3 (1, 2, 3);
 		vehicle.GetComponent<CarController> ().enabled = false;
-		vehicle.transform.Find ("Colli_").GetComponent<BoxCollider> ().enabled = false;
+		colli.GetComponent<BoxCollider> ().enabled = false;
 		Time.timeScale = 0;
 		GameLoader.CurretnLevel = 3;
 
 		loader.gameObject.SendMessage ("Start");
 
-		Assert.Equal (GameLoader.LevelFinishTimeLimite [2], vehicle.transform.Find ("Colli_").GetComponent<GameOver> ().timer);
+		Assert.Equal (GameLoader.LevelFinishTimeLimite [2], colli.GetComponent<GameOver> ().timer);
 		Assert.False (GameOver.isGameOver || GameOver.isLevelFinish || CarController.hasKeyToOpenDoor || CarController.hasKeyToOpenFinishDoor);
-		Assert.True (vehicle.transform.Find ("Colli_").GetComponent<BoxCollider> ().enabled);
-		AssertNear (new Vector3 (0, 0, 0), vehicle.GetComponent<Rigidbody> ().velocity);
-		AssertNear (new Vector3 (0, 0, 0), vehicle.GetComponent<Rigidbody> ().angularVelocity);
+		Assert.True (colli.GetComponent<BoxCollider> ().enabled);
+		AssertNear (new Vector3 (0, 0, 0), body.velocity);
+		AssertNear (new Vector3 (0, 0, 0), body.angularVelocity);
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (GameObject.Find ("Level3").transform.Find ("L3").gameObject.activeSelf);
 		AssertNear (new Vector3 (203.15f, 8.53f, 362.27f), Barrier ("KeyforFinal").position);
