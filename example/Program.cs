@@ -42,7 +42,7 @@ public static class Program {
 		GameObject.Find ("Bariigate(Clone)").transform.Find ("KeyforFinal").gameObject.SetActive (false);
 		CarController.hasKeyToOpenDoor = CarController.hasKeyToOpenFinishDoor = true;
 		loader.setAllNewStart ();
-		System.Console.WriteLine ($"Restart: {Scene.GetRootGameObjects ().Count (o => o.name == "Bariigate(Clone)")} Bariigate(Clone), KeyforFinal shown {GameObject.Find ("Bariigate(Clone)").transform.Find ("KeyforFinal").gameObject.activeSelf}, isGameOver {GameOver.isGameOver}, GameOver timer {car.GetComponent<GameOver> ().timer}, hasKeyToOpenDoor {CarController.hasKeyToOpenDoor}, hasKeyToOpenFinishDoor {CarController.hasKeyToOpenFinishDoor}");
+		System.Console.WriteLine ($"Restart: {Scene.GetRootGameObjects ().Count (o => o.name == "Bariigate(Clone)")} Bariigate(Clone), {GameObject.Find ("Gates").transform.GetChild (0).childCount} gates, KeyforFinal shown {GameObject.Find ("Bariigate(Clone)").transform.Find ("KeyforFinal").gameObject.activeSelf}, isGameOver {GameOver.isGameOver}, GameOver timer {car.GetComponent<GameOver> ().timer}, hasKeyToOpenDoor {CarController.hasKeyToOpenDoor}, hasKeyToOpenFinishDoor {CarController.hasKeyToOpenFinishDoor}");
 	}
 
 	/// <summary>
