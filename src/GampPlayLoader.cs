@@ -37,7 +37,7 @@ public class GampPlayLoader : MonoBehaviour {
 
 	/// <summary>
 	/// Can be called again to restart a round; flags, collider, velocities and timeScale are reset
-	/// before the level layout is placed.
+	/// and the previous round's gates removed before the level layout is placed.
 	/// </summary>
 	public void setAllNewStart(){
 
@@ -59,6 +59,13 @@ public class GampPlayLoader : MonoBehaviour {
 
 		// Restores normal speed in case the previous round ended with time paused.
 		Time.timeScale = 1;
+		// Removes the gates of the previous round, so a restart lays out one set. Destroy waits for the
+		// end of the frame, so the children are detached too, or the old holder would stay child 0 of
+		// "Gates" and take the new gates down with it.
+		foreach (Transform oldGates in GameObject.Find ("Gates").transform) {
+			Destroy (oldGates.gameObject);
+		}
+		GameObject.Find ("Gates").transform.DetachChildren ();
 		// Must come before the KeyforFinal lookup below, because on a first start the barrier
 		// clone only exists after this call.
 		LoadCurrentLevel (GameLoader.CurretnLevel);

@@ -46,6 +46,16 @@ namespace UnityEngine {
 			return copy;
 		}
 
+		/// <summary>
+		/// Takes a GameObject out of the scene. The engine waits for the end of the frame; this stand-in has
+		/// no frames and does it at once.
+		/// </summary>
+		public static void Destroy (Object obj) {
+			GameObject gameObject = (GameObject)obj;
+			gameObject.transform.SetParentLocal (null);
+			Scene.roots.Remove (gameObject);
+		}
+
 		static GameObject Copy (GameObject original, Dictionary<Object, Object> copies) {
 			var copy = new GameObject (original.name, false);
 			copy.activeSelf = original.activeSelf;

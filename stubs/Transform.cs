@@ -1,11 +1,12 @@
 // Stand-in for the engine (UnityEngine): not the engine's code. A transform holds its place relative to
 // its parent (no scale); world values are worked out through the parents.
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine {
 
-	public class Transform : Component {
+	public class Transform : Component, IEnumerable {
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
 		Transform parentTransform;
@@ -53,6 +54,18 @@ namespace UnityEngine {
 
 		public Transform FindChild (string name) {
 			return Find (name);
+		}
+
+		/// <summary>The direct children, from a copy, so that a loop over them may move or destroy them.</summary>
+		public IEnumerator GetEnumerator () {
+			return children.ToArray ().GetEnumerator ();
+		}
+
+		/// <summary>Moves every child to the scene root, keeping its world position and rotation.</summary>
+		public void DetachChildren () {
+			foreach (Transform child in this) {
+				child.parent = null;
+			}
 		}
 
 		public Vector3 position {

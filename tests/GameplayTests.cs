@@ -75,7 +75,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void RestartReusesTheBarrierAndShowsTheFinalKeyAgain () {
+	public void RestartReusesTheBarrierReplacesTheGatesAndShowsTheFinalKeyAgain () {
 		GampPlayLoader loader = StartRound (3);
 		Barrier ("KeyforFinal").gameObject.SetActive (false);
 
@@ -83,6 +83,9 @@ public class GameplayTests {
 
 		Assert.Single (Scene.GetRootGameObjects (), o => o.name == "Bariigate(Clone)");
 		Assert.True (Barrier ("KeyforFinal").gameObject.activeSelf);
+		Transform gates = GameObject.Find ("Gates").transform;
+		Assert.Equal (1, gates.childCount);
+		Assert.Equal (3, gates.GetChild (0).childCount);
 	}
 
 	[Fact]
