@@ -151,7 +151,7 @@ public class GampPlayLoader : MonoBehaviour {
 		// previous level.
 		comSt.transform.FindChild("barii").eulerAngles = new Vector3(0,0,0);
 		// add all stuff : Gate
-		GameObject gateStuff = Instantiate (new GameObject ("Stuff"), new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 		// Each gate gets a fresh child position of x from -4 to 3 and z from -29 to -20, since the
 		// int overload of Random.Range excludes the maximum; one gate can land at (-4, 3, -29).
@@ -181,7 +181,7 @@ public class GampPlayLoader : MonoBehaviour {
 		// played before.
 		comSt.transform.FindChild ("barii").position = new Vector3 (160, 2.1f, 510);
 		// add all stuff : Gate
-		GameObject gateStuff = Instantiate (new GameObject ("Stuff"), new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 
 		gateStuff=Instantiate(Gate0,new Vector3(164f,-1.35f,300),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
@@ -210,7 +210,7 @@ public class GampPlayLoader : MonoBehaviour {
 		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (323.4f, 2.37f, 373.94f);
 		comSt.transform.FindChild ("barii").position = new Vector3 (342.08f, 2.1f, 376.17f);
 		comSt.transform.FindChild ("barii").eulerAngles= new Vector3 (0, 90, 0);
-		GameObject gateStuff = Instantiate (new GameObject ("Stuff"), new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,85f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
@@ -238,7 +238,7 @@ public class GampPlayLoader : MonoBehaviour {
 		comSt.transform.FindChild ("barii").position = new Vector3 (13.32f, 3f, 247.85f);
 		comSt.transform.FindChild("barii").eulerAngles = new Vector3(0,0,0);
 		// add all stuff : Gate
-		GameObject gateStuff = Instantiate (new GameObject ("Stuff"), new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 		gateStuff=Instantiate(Gate0,new Vector3(84.98f,-1.35f,138.92f),Quaternion.Euler(new Vector3(0,234.07f,0)))as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
@@ -263,7 +263,7 @@ public class GampPlayLoader : MonoBehaviour {
 		comSt.transform.FindChild ("barii").position = new Vector3 (190, 2.97f, 310f);
 		comSt.transform.FindChild("barii").eulerAngles= new Vector3 (0, 180, 0);
 		// add all stuff : Gate
-		GameObject gateStuff = Instantiate (new GameObject ("Stuff"), new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 		gateStuff=Instantiate(Gate0,new Vector3(278.58f,-1.35f,174.2f),Quaternion.Euler(new Vector3(0,225.11f,0)))as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
@@ -289,7 +289,7 @@ public class GampPlayLoader : MonoBehaviour {
 		comSt.transform.FindChild ("barii").position = new Vector3 (222.41f, 4.07f, 125.63f);
 		comSt.transform.FindChild("barii").eulerAngles= new Vector3 (0, 45f, 0);
 		// add all stuff : Gate
-		GameObject gateStuff = Instantiate (new GameObject ("Stuff"), new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+		GameObject gateStuff = new GameObject ("Stuff");
 
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 		gateStuff=Instantiate(Gate0,new Vector3(278.58f,-1.35f,174.2f),Quaternion.Euler(new Vector3(0,225.11f,0)))as GameObject;
@@ -316,7 +316,7 @@ public class GampPlayLoader : MonoBehaviour {
 		comSt.transform.FindChild ("barii").position = new Vector3 (178f, 4.07f, 418.93f);
 		comSt.transform.FindChild("barii").eulerAngles= new Vector3 (0, 270f, 0);
 		// add all stuff : Gate
-		GameObject gateStuff = Instantiate (new GameObject ("Stuff"), new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+		GameObject gateStuff = new GameObject ("Stuff");
 
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 		gateStuff=Instantiate(Gate0,new Vector3(159.53f,-1.35f,-8.9f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
@@ -343,7 +343,7 @@ public class GampPlayLoader : MonoBehaviour {
 		comSt.transform.FindChild ("barii").position = new Vector3 (93.73f, 4.07f, 226.6f);
 		comSt.transform.FindChild("barii").eulerAngles= new Vector3 (0, 315f, 0);
 		// add all stuff : Gate
-		GameObject gateStuff = Instantiate (new GameObject ("Stuff"), new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+		GameObject gateStuff = new GameObject ("Stuff");
 
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 		gateStuff=Instantiate(Gate0,new Vector3(278.58f,-1.35f,174.2f),Quaternion.Euler(new Vector3(0,225.11f,0)))as GameObject;
