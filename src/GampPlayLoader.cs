@@ -142,10 +142,11 @@ public class GampPlayLoader : MonoBehaviour {
 		} else {
 			comSt = GameObject.Find ("Bariigate(Clone)");
 		}
-		// KeyforFinal, TriggerCheckForFinish and barii are found by name and set in world
-		// coordinates.
+		// KeyforFinal, TriggerCheckForFinish and barii are found by name; their positions are set
+		// in world coordinates.
 		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (169, 7.26f, 214.31f);
 		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (161, 2.1f, 356);
+		comSt.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
 		comSt.transform.FindChild ("barii").position = new Vector3 (160, 2.1f, 364);
 		// The rotation is set explicitly because a reused barrier keeps the angle left by the
 		// previous level.
@@ -177,9 +178,10 @@ public class GampPlayLoader : MonoBehaviour {
 		}
 		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (148.75f, 7.26f, 212.39f);
 		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (163.8f, 1.7f, 498f);
-		// barii's rotation is not set here, so a reused barrier keeps the angle from the level
-		// played before.
+		comSt.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
 		comSt.transform.FindChild ("barii").position = new Vector3 (160, 2.1f, 510);
+		// A reused barrier gets the prefab's angle back, as on a first start of this level.
+		comSt.transform.FindChild ("barii").localRotation = Barrigate0.transform.FindChild ("barii").localRotation;
 		// add all stuff : Gate
 		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
@@ -208,6 +210,7 @@ public class GampPlayLoader : MonoBehaviour {
 		}
 		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (203.15f, 8.53f, 362.27f);
 		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (323.4f, 2.37f, 373.94f);
+		comSt.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
 		comSt.transform.FindChild ("barii").position = new Vector3 (342.08f, 2.1f, 376.17f);
 		comSt.transform.FindChild ("barii").eulerAngles= new Vector3 (0, 90, 0);
 		GameObject gateStuff = new GameObject ("Stuff");
@@ -232,8 +235,7 @@ public class GampPlayLoader : MonoBehaviour {
 		}
 		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (7, 4f, 100);
 		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (16.7f, 1.6f, 234.9f);
-		// Rotation on the finish trigger is set only in some levels; in the others a reused
-		// trigger keeps its previous angle.
+		// Levels 4 to 8 turn the finish trigger; levels 1 to 3 give it the prefab's angle back.
 		comSt.transform.FindChild ("TriggerCheckForFinish").eulerAngles= new Vector3 (0, 320f, 0); 
 		comSt.transform.FindChild ("barii").position = new Vector3 (13.32f, 3f, 247.85f);
 		comSt.transform.FindChild("barii").eulerAngles = new Vector3(0,0,0);
