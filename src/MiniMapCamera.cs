@@ -23,11 +23,11 @@ public class MiniMapCamera : MonoBehaviour {
 		float desiredAspect = 16f / 9f;
 		// On a 4:3 screen the factor is 1.778 / 1.333 = 1.333; on a 16:9 screen it is 1 and
 		// nothing changes.
-		float viewportAspect = desiredAspect / Camera.main.aspect;
+		correctionFactor = desiredAspect / Camera.main.aspect;
 
 		// x moves left by the added width so the right edge stays in place. Example: x 0.8, width
 		// 0.2, factor 1.333 gives width 0.267 and x 0.733.
-		adjustedRect = new Rect(baseRect.x - (baseRect.width * viewportAspect - baseRect.width), baseRect.y, baseRect.width * viewportAspect, baseRect.height);
+		adjustedRect = new Rect(baseRect.x - (baseRect.width * correctionFactor - baseRect.width), baseRect.y, baseRect.width * correctionFactor, baseRect.height);
 		minimapCamera.rect = adjustedRect;
 	}
 }
