@@ -161,10 +161,10 @@ public class GampPlayLoader : MonoBehaviour {
 		// The gates are parented under the first child of "Gates", so this depends on child order
 		// there.
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,85f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,85f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,309.96f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,309.96f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
 	}
@@ -186,16 +186,16 @@ public class GampPlayLoader : MonoBehaviour {
 		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 
-		gateStuff=Instantiate(Gate0,new Vector3(164f,-1.35f,300),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(164f,-1.35f,300),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,85f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,85f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,368.3f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,368.3f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,450),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,450),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
 	}
@@ -215,10 +215,10 @@ public class GampPlayLoader : MonoBehaviour {
 		comSt.transform.FindChild ("barii").eulerAngles= new Vector3 (0, 90, 0);
 		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
-		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,85f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,85f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,286.8f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,286.8f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
 		gateStuff=Instantiate(Gate0,new Vector3(263.5f,-1.35f,373.3f),Quaternion.Euler(new Vector3(0,90,0)))as GameObject;
@@ -245,7 +245,7 @@ public class GampPlayLoader : MonoBehaviour {
 		gateStuff=Instantiate(Gate0,new Vector3(84.98f,-1.35f,138.92f),Quaternion.Euler(new Vector3(0,234.07f,0)))as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,-49.7f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,-49.7f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
 
@@ -270,7 +270,7 @@ public class GampPlayLoader : MonoBehaviour {
 		gateStuff=Instantiate(Gate0,new Vector3(278.58f,-1.35f,174.2f),Quaternion.Euler(new Vector3(0,225.11f,0)))as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(346.9f,-1.35f,112.1f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(346.9f,-1.35f,112.1f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
 		gateStuff=Instantiate(Gate0,new Vector3(282,-1.35f,55.7f),Quaternion.Euler(new Vector3(0,90,0)))as GameObject;
@@ -300,7 +300,7 @@ public class GampPlayLoader : MonoBehaviour {
 		gateStuff=Instantiate(Gate0,new Vector3(276.9f,-1.35f,55.41f),Quaternion.Euler(new Vector3(0,90,0)))as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(159.6f,-1.35f,-33),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(159.6f,-1.35f,-33),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
 	}
@@ -321,13 +321,13 @@ public class GampPlayLoader : MonoBehaviour {
 		GameObject gateStuff = new GameObject ("Stuff");
 
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
-		gateStuff=Instantiate(Gate0,new Vector3(159.53f,-1.35f,-8.9f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(159.53f,-1.35f,-8.9f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
 		gateStuff=Instantiate(Gate0,new Vector3(276.9f,-1.35f,55.41f),Quaternion.Euler(new Vector3(0,90,0)))as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
-		gateStuff=Instantiate(Gate0,new Vector3(346.65f,-1.35f,331.4f),Quaternion.Euler(new Vector3(0,0,0)))as GameObject;
+		gateStuff=Instantiate(Gate0,new Vector3(346.65f,-1.35f,331.4f),Quaternion.identity)as GameObject;
 		gateStuff.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (Random.Range (-4, 4), 3, Random.Range (-20, -30));
 		gateStuff.transform.parent = GameObject.Find ("Gates").transform.GetChild (0).transform;
 	}
