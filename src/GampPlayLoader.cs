@@ -135,22 +135,22 @@ public class GampPlayLoader : MonoBehaviour {
 	/// barrier, so restarts do not duplicate it.
 	/// </summary>
 	private void setLevel1(){
-		GameObject comSt;
+		GameObject barrierGate;
 
 		if (GameObject.Find ("Bariigate(Clone)") == null) {
-			comSt = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+			barrierGate = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
 		} else {
-			comSt = GameObject.Find ("Bariigate(Clone)");
+			barrierGate = GameObject.Find ("Bariigate(Clone)");
 		}
 		// KeyforFinal, TriggerCheckForFinish and barii are found by name; their positions are set
 		// in world coordinates.
-		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (169, 7.26f, 214.31f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (161, 2.1f, 356);
-		comSt.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
-		comSt.transform.FindChild ("barii").position = new Vector3 (160, 2.1f, 364);
+		barrierGate.transform.FindChild ("KeyforFinal").position = new Vector3 (169, 7.26f, 214.31f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (161, 2.1f, 356);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
+		barrierGate.transform.FindChild ("barii").position = new Vector3 (160, 2.1f, 364);
 		// The rotation is set explicitly because a reused barrier keeps the angle left by the
 		// previous level.
-		comSt.transform.FindChild("barii").eulerAngles = new Vector3(0,0,0);
+		barrierGate.transform.FindChild("barii").eulerAngles = new Vector3(0,0,0);
 		// add all stuff : Gate
 		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
@@ -170,18 +170,18 @@ public class GampPlayLoader : MonoBehaviour {
 	}
 		
 	private void setLevel2(){
-		GameObject comSt;
+		GameObject barrierGate;
 		if (GameObject.Find ("Bariigate(Clone)") == null) {
-			comSt = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+			barrierGate = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
 		} else {
-			comSt = GameObject.Find ("Bariigate(Clone)");
+			barrierGate = GameObject.Find ("Bariigate(Clone)");
 		}
-		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (148.75f, 7.26f, 212.39f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (163.8f, 1.7f, 498f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
-		comSt.transform.FindChild ("barii").position = new Vector3 (160, 2.1f, 510);
+		barrierGate.transform.FindChild ("KeyforFinal").position = new Vector3 (148.75f, 7.26f, 212.39f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (163.8f, 1.7f, 498f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
+		barrierGate.transform.FindChild ("barii").position = new Vector3 (160, 2.1f, 510);
 		// A reused barrier gets the prefab's angle back, as on a first start of this level.
-		comSt.transform.FindChild ("barii").localRotation = Barrigate0.transform.FindChild ("barii").localRotation;
+		barrierGate.transform.FindChild ("barii").localRotation = Barrigate0.transform.FindChild ("barii").localRotation;
 		// add all stuff : Gate
 		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
@@ -202,17 +202,17 @@ public class GampPlayLoader : MonoBehaviour {
 
 	private void setLevel3(){
 
-		GameObject comSt;
+		GameObject barrierGate;
 		if (GameObject.Find ("Bariigate(Clone)") == null) {
-			comSt = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+			barrierGate = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
 		} else {
-			comSt = GameObject.Find ("Bariigate(Clone)");
+			barrierGate = GameObject.Find ("Bariigate(Clone)");
 		}
-		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (203.15f, 8.53f, 362.27f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (323.4f, 2.37f, 373.94f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
-		comSt.transform.FindChild ("barii").position = new Vector3 (342.08f, 2.1f, 376.17f);
-		comSt.transform.FindChild ("barii").eulerAngles= new Vector3 (0, 90, 0);
+		barrierGate.transform.FindChild ("KeyforFinal").position = new Vector3 (203.15f, 8.53f, 362.27f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (323.4f, 2.37f, 373.94f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").localRotation = Barrigate0.transform.FindChild ("TriggerCheckForFinish").localRotation;
+		barrierGate.transform.FindChild ("barii").position = new Vector3 (342.08f, 2.1f, 376.17f);
+		barrierGate.transform.FindChild ("barii").eulerAngles= new Vector3 (0, 90, 0);
 		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
 		gateStuff=Instantiate(Gate0,new Vector3(163.65f,-1.35f,85f),Quaternion.identity)as GameObject;
@@ -227,18 +227,18 @@ public class GampPlayLoader : MonoBehaviour {
 	}
 
 	private void setLevel4(){
-		GameObject comSt;
+		GameObject barrierGate;
 		if (GameObject.Find ("Bariigate(Clone)") == null) {
-			comSt = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+			barrierGate = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
 		} else {
-			comSt = GameObject.Find ("Bariigate(Clone)");
+			barrierGate = GameObject.Find ("Bariigate(Clone)");
 		}
-		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (7, 4f, 100);
-		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (16.7f, 1.6f, 234.9f);
+		barrierGate.transform.FindChild ("KeyforFinal").position = new Vector3 (7, 4f, 100);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (16.7f, 1.6f, 234.9f);
 		// Levels 4 to 8 turn the finish trigger; levels 1 to 3 give it the prefab's angle back.
-		comSt.transform.FindChild ("TriggerCheckForFinish").eulerAngles= new Vector3 (0, 320f, 0); 
-		comSt.transform.FindChild ("barii").position = new Vector3 (13.32f, 3f, 247.85f);
-		comSt.transform.FindChild("barii").eulerAngles = new Vector3(0,0,0);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").eulerAngles= new Vector3 (0, 320f, 0); 
+		barrierGate.transform.FindChild ("barii").position = new Vector3 (13.32f, 3f, 247.85f);
+		barrierGate.transform.FindChild("barii").eulerAngles = new Vector3(0,0,0);
 		// add all stuff : Gate
 		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
@@ -252,18 +252,18 @@ public class GampPlayLoader : MonoBehaviour {
 	}
 
 	private void setLevel5(){
-		GameObject comSt;
+		GameObject barrierGate;
 		if (GameObject.Find ("Bariigate(Clone)") == null) {
-			comSt = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+			barrierGate = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
 		} else {
-			comSt = GameObject.Find ("Bariigate(Clone)");
+			barrierGate = GameObject.Find ("Bariigate(Clone)");
 
 		}
-		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (203.4f, 7.2f, 93.8f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (186f, 1.6f, 296f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").eulerAngles = new Vector3(351f, 135f,2f);
-		comSt.transform.FindChild ("barii").position = new Vector3 (190, 2.97f, 310f);
-		comSt.transform.FindChild("barii").eulerAngles= new Vector3 (0, 180, 0);
+		barrierGate.transform.FindChild ("KeyforFinal").position = new Vector3 (203.4f, 7.2f, 93.8f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (186f, 1.6f, 296f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").eulerAngles = new Vector3(351f, 135f,2f);
+		barrierGate.transform.FindChild ("barii").position = new Vector3 (190, 2.97f, 310f);
+		barrierGate.transform.FindChild("barii").eulerAngles= new Vector3 (0, 180, 0);
 		// add all stuff : Gate
 		GameObject gateStuff = new GameObject ("Stuff");
 		gateStuff.transform.parent =GameObject.Find("Gates").transform;
@@ -279,17 +279,17 @@ public class GampPlayLoader : MonoBehaviour {
 	}
 
 	private void setLevel6(){
-		GameObject comSt;
+		GameObject barrierGate;
 		if (GameObject.Find ("Bariigate(Clone)") == null) {
-			comSt = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+			barrierGate = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
 		} else {
-			comSt = GameObject.Find ("Bariigate(Clone)");
+			barrierGate = GameObject.Find ("Bariigate(Clone)");
 		}
-		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (336.4f, 5.68f, 242);
-		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (234.5f, 1.17f, 132f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").eulerAngles = new Vector3(0, 285.56f, 0);
-		comSt.transform.FindChild ("barii").position = new Vector3 (222.41f, 4.07f, 125.63f);
-		comSt.transform.FindChild("barii").eulerAngles= new Vector3 (0, 45f, 0);
+		barrierGate.transform.FindChild ("KeyforFinal").position = new Vector3 (336.4f, 5.68f, 242);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (234.5f, 1.17f, 132f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").eulerAngles = new Vector3(0, 285.56f, 0);
+		barrierGate.transform.FindChild ("barii").position = new Vector3 (222.41f, 4.07f, 125.63f);
+		barrierGate.transform.FindChild("barii").eulerAngles= new Vector3 (0, 45f, 0);
 		// add all stuff : Gate
 		GameObject gateStuff = new GameObject ("Stuff");
 
@@ -306,17 +306,17 @@ public class GampPlayLoader : MonoBehaviour {
 	}
 
 	private void setLevel7(){
-		GameObject comSt;
+		GameObject barrierGate;
 		if (GameObject.Find ("Bariigate(Clone)") == null) {
-			comSt = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+			barrierGate = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
 		} else {
-			comSt = GameObject.Find ("Bariigate(Clone)");
+			barrierGate = GameObject.Find ("Bariigate(Clone)");
 		}
-		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (336.4f, 5.68f, 242);
-		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (196.4f, 1.4f, 425.5f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").eulerAngles = new Vector3(0, 230f, 0);
-		comSt.transform.FindChild ("barii").position = new Vector3 (178f, 4.07f, 418.93f);
-		comSt.transform.FindChild("barii").eulerAngles= new Vector3 (0, 270f, 0);
+		barrierGate.transform.FindChild ("KeyforFinal").position = new Vector3 (336.4f, 5.68f, 242);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (196.4f, 1.4f, 425.5f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").eulerAngles = new Vector3(0, 230f, 0);
+		barrierGate.transform.FindChild ("barii").position = new Vector3 (178f, 4.07f, 418.93f);
+		barrierGate.transform.FindChild("barii").eulerAngles= new Vector3 (0, 270f, 0);
 		// add all stuff : Gate
 		GameObject gateStuff = new GameObject ("Stuff");
 
@@ -333,17 +333,17 @@ public class GampPlayLoader : MonoBehaviour {
 	}
 
 	private void setLevel8(){
-		GameObject comSt;
+		GameObject barrierGate;
 		if (GameObject.Find ("Bariigate(Clone)") == null) {
-			comSt = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+			barrierGate = Instantiate (Barrigate0, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
 		} else {
-			comSt = GameObject.Find ("Bariigate(Clone)");
+			barrierGate = GameObject.Find ("Bariigate(Clone)");
 		}
-		comSt.transform.FindChild ("KeyforFinal").position = new Vector3 (336.4f, 5.68f, 242);
-		comSt.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (109.6f, 1.4f, 216.7f);
-		comSt.transform.FindChild ("TriggerCheckForFinish").eulerAngles = new Vector3(0, 250.8f, 0);
-		comSt.transform.FindChild ("barii").position = new Vector3 (93.73f, 4.07f, 226.6f);
-		comSt.transform.FindChild("barii").eulerAngles= new Vector3 (0, 315f, 0);
+		barrierGate.transform.FindChild ("KeyforFinal").position = new Vector3 (336.4f, 5.68f, 242);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").position =  new Vector3 (109.6f, 1.4f, 216.7f);
+		barrierGate.transform.FindChild ("TriggerCheckForFinish").eulerAngles = new Vector3(0, 250.8f, 0);
+		barrierGate.transform.FindChild ("barii").position = new Vector3 (93.73f, 4.07f, 226.6f);
+		barrierGate.transform.FindChild("barii").eulerAngles= new Vector3 (0, 315f, 0);
 		// add all stuff : Gate
 		GameObject gateStuff = new GameObject ("Stuff");
 
